@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class AudioPlayerScript : MonoBehaviour
+{
+	public static AudioPlayerScript Instance;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+	public void PlaySound(AudioClip clip)
+	{
+		audio.PlayOneShot(clip);
+	}
+}
