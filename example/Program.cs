@@ -59,13 +59,12 @@ public static class Program
 			Time.time += Time.deltaTime;
 			Begin();
 			Physics.Simulate(Time.deltaTime);
-			foreach (var g in GameObject.scene.ToList())
+			foreach (string message in new[] { "FixedUpdate", "Update" })
 			{
-				if (g && g.activeSelf) g.SendMessage("FixedUpdate");
-			}
-			foreach (var g in GameObject.scene.ToList())
-			{
-				if (g && g.activeSelf) g.SendMessage("Update");
+				foreach (var g in GameObject.scene.ToList())
+				{
+					if (g && g.activeSelf) g.SendMessage(message);
+				}
 			}
 		}
 	}

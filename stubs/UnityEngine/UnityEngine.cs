@@ -113,10 +113,11 @@ namespace UnityEngine
 		// About a vertical axis, the only kind the scripts use.
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
-			double r = angle * Math.Sign(axis.y) * Math.PI / 180;
+			angle *= Math.Sign(axis.y);
+			double r = angle * Math.PI / 180;
 			Vector3 o = position - point;
 			position = point + new Vector3((float)(o.x * Math.Cos(r) + o.z * Math.Sin(r)), o.y, (float)(o.z * Math.Cos(r) - o.x * Math.Sin(r)));
-			eulerAngles.y = (eulerAngles.y + angle * Math.Sign(axis.y) + 360) % 360;
+			eulerAngles.y = (eulerAngles.y + angle + 360) % 360;
 		}
 	}
 
