@@ -34,7 +34,7 @@ public class GameTests
 		return g;
 	}
 
-	// The jobs, through the host.
+	// What the player and the UI do, through the host.
 
 	[Fact]
 	public void CameraForANarrowScreen()
@@ -111,7 +111,7 @@ public class GameTests
 		Assert.Contains("angles (0.00, 8.00, 0.00)", Host("load menu", "frames 10", "show Car2"));
 	}
 
-	// The rules that the jobs rest on.
+	// The rules underneath.
 
 	[Fact]
 	public void AspectRatioOfExactly159PicksHD()
